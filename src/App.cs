@@ -11,8 +11,6 @@ using System.Windows.Shell;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Text.Json;
-using System.Windows;
-using System.Windows.Controls;
 using Microsoft.Win32;
 
 // =============================================================================
