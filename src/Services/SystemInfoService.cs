@@ -44,12 +44,12 @@ public static partial class SystemInfoService
                        Directory.Exists(Environment.ExpandEnvironmentVariables(@"%SystemDrive%\EFI"));
             if (efi) return "UEFI";
             // Fallback: check firmware type via registry (2 = UEFI if exposed)
-            return GetFirmwareType() ? "UEFI" : "Legacy/Unknown";
+            return IsUefiInRegistry() ? "UEFI" : "Legacy/Unknown";
         }
-        catch { return GetFirmwareType() ? "UEFI" : "Legacy/Unknown"; }
+        catch { return IsUefiInRegistry() ? "UEFI" : "Legacy/Unknown"; }
     }
 
-    private static bool GetFirmwareType()
+    private static bool IsUefiInRegistry()
     {
         try
         {
@@ -63,9 +63,9 @@ public static partial class SystemInfoService
 
     private static string BuildBoard()
     {
-        string brd = FirstWmi("Win32_BaseBoard", "Manufacturer") ?? "";
-        string prod = FirstWmi("Win32_BaseBoard", "Product") ?? "Motherboard";
+        string manufacturer = FirstWmi("Win32_BaseBoard", "Manufacturer") ?? "";
+        string product = FirstWmi("Win32_BaseBoard", "Product") ?? "Motherboard";
         // The manufacturer is prefixed only when it is not blank.
-        return !string.IsNullOrWhiteSpace(brd) ? brd + " " + prod : prod;
+        return !string.IsNullOrWhiteSpace(manufacturer) ? manufacturer + " " + product : product;
     }
 }
